@@ -7,7 +7,6 @@ namespace T650UV
 {
     public partial class FormSetup : Form
     {
-        private IContainer components;
         private TabControl tabControl;
         private TabPage tabChannel;
         private TabPage tabConfiguration;
