@@ -1,0 +1,134 @@
+using System;
+using System.Windows.Forms;
+
+namespace T650UV
+{
+    /// <summary>
+    /// 主窗体
+    /// </summary>
+    public partial class FormMain : Form
+    {
+        private FormSetup formSetup;
+
+        public FormMain()
+        {
+            InitializeComponent();
+        }
+
+        //语言
+        private void LoadLanguage()
+        {
+            if (ShareData.English)
+            {
+                this.Text = "T650UV Programming Software";
+                mnuPort.Text = "Port";
+                mnuRead.Text = "Read";
+                mnuWrite.Text = "Write";
+                mnuEdit.Text = "Edit";
+                mnuCopy.Text = "Copy";
+                mnuCut.Text = "Cut";
+                mnuPaste.Text = "Paste";
+                mnuClear.Text = "Clear";
+                mnuLanguage.Text = "Language";
+                mnuExit.Text = "Exit";
+            }
+            else
+            {
+                this.Text = "T650UV 写频软件";
+                mnuPort.Text = "端口";
+                mnuRead.Text = "读频";
+                mnuWrite.Text = "写频";
+                mnuEdit.Text = "编辑";
+                mnuCopy.Text = "复制";
+                mnuCut.Text = "剪切";
+                mnuPaste.Text = "粘贴";
+                mnuClear.Text = "清除";
+                mnuLanguage.Text = "语言";
+                mnuExit.Text = "退出";
+            }
+        }
+
+        //加载事件
+        private void FormMain_Load(object sender, EventArgs e)
+        {
+            LoadLanguage();
+            formSetup = new FormSetup();
+            formSetup.MdiParent = this;
+            formSetup.WindowState = FormWindowState.Maximized;
+            formSetup.Show();
+        }
+
+        //关闭之前允许参数窗体关闭
+        private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            ShareData.ExitApp = true;
+        }
+
+        //端口
+        private void mnuPort_Click(object sender, EventArgs e)
+        {
+            using (FormCom frm = new FormCom())
+            {
+                frm.ShowDialog(this);
+            }
+        }
+
+        //结束单元格编辑
+        private void EndCellEdit()
+        {
+            IDataGridViewEditingControl edit = formSetup.ActiveControl as IDataGridViewEditingControl;
+            if (edit != null)
+                edit.EditingControlDataGridView.EndEdit();
+        }
+
+        //复制
+        private void mnuCopy_Click(object sender, EventArgs e)
+        {
+            EndCellEdit();
+            formSetup.CopyRow(false);
+        }
+
+        //剪切
+        private void mnuCut_Click(object sender, EventArgs e)
+        {
+            EndCellEdit();
+            formSetup.CopyRow(true);
+        }
+
+        //粘贴
+        private void mnuPaste_Click(object sender, EventArgs e)
+        {
+            EndCellEdit();
+            formSetup.PasteRow();
+        }
+
+        //清除
+        private void mnuClear_Click(object sender, EventArgs e)
+        {
+            EndCellEdit();
+            formSetup.ClearValue();
+        }
+
+        //中文
+        private void mnuChinese_Click(object sender, EventArgs e)
+        {
+            ShareData.English = false;
+            LoadLanguage();
+            formSetup.LoadLanguage();
+        }
+
+        //英文
+        private void mnuEnglish_Click(object sender, EventArgs e)
+        {
+            ShareData.English = true;
+            LoadLanguage();
+            formSetup.LoadLanguage();
+        }
+
+        //退出
+        private void mnuExit_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+    }
+}
