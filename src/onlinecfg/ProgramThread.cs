@@ -870,6 +870,28 @@ namespace T650UV
             try
             {
                 serialPort.Open();
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    //Mono不触发DataReceived,串口打开期间轮询接收
+                    SerialPort port = serialPort;
+                    System.Threading.Thread poll = new System.Threading.Thread(() =>
+                    {
+                        try
+                        {
+                            while (port.IsOpen)
+                            {
+                                if (port.BytesToRead > 0)
+                                    serialPort_DataReceived(port, null);
+                                System.Threading.Thread.Sleep(5);
+                            }
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    });
+                    poll.IsBackground = true;
+                    poll.Start();
+                }
                 return true;
             }
             catch (Exception ex)
