@@ -69,15 +69,15 @@ namespace T650UV
             // 
             // mnuRead
             // 
-            this.mnuRead.Enabled = false;
             this.mnuRead.Name = "mnuRead";
             this.mnuRead.Text = "Read";
+            this.mnuRead.Click += new System.EventHandler(this.mnuRead_Click);
             // 
             // mnuWrite
             // 
-            this.mnuWrite.Enabled = false;
             this.mnuWrite.Name = "mnuWrite";
             this.mnuWrite.Text = "Write";
+            this.mnuWrite.Click += new System.EventHandler(this.mnuWrite_Click);
             // 
             // mnuEdit
             // 

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace T650UV
@@ -9,6 +10,8 @@ namespace T650UV
     public partial class FormMain : Form
     {
         private FormSetup formSetup;
+        private ProgramThread programThread;
+        private InfoEventArgs programResult;    //本次读写的结果,失败原因只提示一次
 
         public FormMain()
         {
@@ -71,6 +74,76 @@ namespace T650UV
             {
                 frm.ShowDialog(this);
             }
+        }
+
+        //读频
+        private void mnuRead_Click(object sender, EventArgs e)
+        {
+            StartProgram(true);
+        }
+
+        //写频
+        private void mnuWrite_Click(object sender, EventArgs e)
+        {
+            StartProgram(false);
+        }
+
+        //在后台线程读写对讲机
+        private void StartProgram(bool read)
+        {
+            EndCellEdit();
+            mnuRead.Enabled = false;
+            mnuWrite.Enabled = false;
+            progressBar.Value = 0;
+            programResult = null;
+            programThread = new ProgramThread(this, "");
+            programThread.OnInfoEvent += new ProgramThread.InfoEventHandler(programThread_OnInfoEvent);
+            programThread.OnProgressEvent += new ProgramThread.ProgressEventHandler(programThread_OnProgressEvent);
+            Thread thread = new Thread(() =>
+            {
+                if (read)
+                    programThread.ProgramReadThread();
+                else
+                    programThread.ProgramWriteThread();
+                this.BeginInvoke(new MethodInvoker(() => EndProgram(read)));
+            });
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        private void programThread_OnProgressEvent(object sender, ProgressEventArgs e)
+        {
+            this.BeginInvoke(new MethodInvoker(() => progressBar.Value = Math.Min(e.Progress, progressBar.Maximum)));
+        }
+
+        private void programThread_OnInfoEvent(object sender, InfoEventArgs e)
+        {
+            this.BeginInvoke(new MethodInvoker(() =>
+            {
+                if (programResult == null)
+                    programResult = e;
+            }));
+        }
+
+        //读写结束:成功后显示读到的数据,失败时提示原因
+        private void EndProgram(bool read)
+        {
+            mnuRead.Enabled = true;
+            mnuWrite.Enabled = true;
+            string info = programResult.Info;
+            if (programResult.InfoType == 4)
+            {
+                if (read)
+                {
+                    formSetup.LoadConfig();
+                    info = ShareData.English ? "Read successfully!" : "读频成功！";
+                }
+                else
+                {
+                    info = ShareData.English ? "Write successfully!" : "写频成功！";
+                }
+            }
+            MessageBox.Show(info, ShareData.English ? "System prompts" : "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         //结束单元格编辑
