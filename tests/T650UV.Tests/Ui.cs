@@ -69,9 +69,9 @@ namespace T650UV.Tests
         }
 
         // Waits for an open window of the given kind (a type name part), on the UI thread.
-        public static Form WaitForm(string typeName)
+        public static Form WaitForm(string typeName, int seconds = 10)
         {
-            for (int i = 0; i < 200; i++)
+            for (int i = 0; i < seconds * 20; i++)
             {
                 Form found = (Form)Run(() =>
                 {
@@ -88,9 +88,9 @@ namespace T650UV.Tests
         }
 
         // Closes the message box that is showing and returns its text.
-        public static string CloseMessage()
+        public static string CloseMessage(int seconds = 10)
         {
-            Form box = WaitForm("MessageBox");
+            Form box = WaitForm("MessageBox", seconds);
             return (string)Run(() =>
             {
                 FieldInfo field = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
