@@ -504,7 +504,9 @@ namespace T650UV
         }
         private void SaveScanChannel(UInt16 nValue, int row, int nType)
         {
-
+            int nAddr = row * 4 + (nType == 1 ? 0 : 2);
+            ShareData.DataList[nAddr] = (Byte)(nValue >> 8);
+            ShareData.DataList[nAddr + 1] = (Byte)nValue;
         }
 
         private void ShowInfo(string info)
