@@ -1192,11 +1192,11 @@ namespace T650UV
                 }
                 else if (nValue == 1)
                 {
-                    result = "ENHLISH";
+                    result = "ENGLISH";
                 }
                 else
                 {
-                    result = "ENHLISH";
+                    result = "ENGLISH";
                 }
             }
             else
@@ -1333,10 +1333,7 @@ namespace T650UV
 
         private string GetCallName(int row, int col)
         {
-            int nBegin = 0x100 + (row * 6);
-            byte[] bValue = new byte[6];
-            Array.Copy(ShareData.DataList, nBegin, bValue, 0, 6);
-            return Encoding.Default.GetString(bValue); ;
+            return GetName(0x100 + row * 6, 6, 0xff);
         }
 
         private string GetPower(int nValue)
