@@ -210,7 +210,7 @@ namespace T650UV
             //主列表
             for (int i = 0; i < 9; i++)
             {
-                if (i != 0)//第一列是编号
+                if (i != 0 && i != 1 && i != 8)//第一列是编号
                 {
                     this.dgvMain.Columns[i].ReadOnly = true;
                 }
