@@ -150,8 +150,9 @@ namespace T650UV
         private void EndCellEdit()
         {
             IDataGridViewEditingControl edit = formSetup.ActiveControl as IDataGridViewEditingControl;
-            if (edit != null)
-                edit.EditingControlDataGridView.EndEdit();
+            DataGridView grid = edit != null ? edit.EditingControlDataGridView : formSetup.ActiveControl as DataGridView;
+            if (grid != null)
+                grid.EndEdit();
         }
 
         //复制
