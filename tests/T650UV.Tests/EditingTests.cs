@@ -56,6 +56,9 @@ namespace T650UV.Tests
             {
                 grid.Focus();
                 grid.CurrentCell = grid[col, row];
+                // a click on a text cell leaves the focus on the grid, the cell in edit mode
+                if (grid.IsCurrentCellInEditMode)
+                    grid.Focus();
             });
         }
 
