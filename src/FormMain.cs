@@ -10,7 +10,6 @@ namespace T650UV
     public partial class FormMain : Form
     {
         private FormSetup formSetup;
-        private ProgramThread programThread;
         private InfoEventArgs programResult;    //本次读写的结果,失败原因只提示一次
 
         public FormMain()
@@ -96,7 +95,7 @@ namespace T650UV
             mnuWrite.Enabled = false;
             progressBar.Value = 0;
             programResult = null;
-            programThread = new ProgramThread(this, "");
+            ProgramThread programThread = new ProgramThread(this, "");
             programThread.OnInfoEvent += new ProgramThread.InfoEventHandler(programThread_OnInfoEvent);
             programThread.OnProgressEvent += new ProgramThread.ProgressEventHandler(programThread_OnProgressEvent);
             Thread thread = new Thread(() =>
@@ -113,7 +112,7 @@ namespace T650UV
 
         private void programThread_OnProgressEvent(object sender, ProgressEventArgs e)
         {
-            this.BeginInvoke(new MethodInvoker(() => progressBar.Value = Math.Min(e.Progress, progressBar.Maximum)));
+            this.BeginInvoke(new MethodInvoker(() => progressBar.Value = e.Progress));
         }
 
         private void programThread_OnInfoEvent(object sender, InfoEventArgs e)

@@ -32,15 +32,11 @@ namespace T650UV
             else
             {
                 int nLine = nSection + 1;
-                for (; nLine < lines.Count && !lines[nLine].Trim().StartsWith("["); nLine++)
-                {
-                    if (KeyOf(lines[nLine]) == key.ToLower())
-                    {
-                        lines[nLine] = key + "=" + value;
-                        break;
-                    }
-                }
-                if (nLine >= lines.Count || lines[nLine].Trim().StartsWith("["))
+                while (nLine < lines.Count && !lines[nLine].Trim().StartsWith("[") && KeyOf(lines[nLine]) != key.ToLower())
+                    nLine++;
+                if (nLine < lines.Count && KeyOf(lines[nLine]) == key.ToLower())
+                    lines[nLine] = key + "=" + value;
+                else
                     lines.Insert(nLine, key + "=" + value);
             }
             File.WriteAllLines(path, lines.ToArray());
