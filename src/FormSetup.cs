@@ -1486,7 +1486,7 @@ public partial class FormSetup : Form
 
 
 
-            bData = new byte[bDataName.Length + 1];
+            bData = new byte[System.Math.Min(bDataName.Length + 1, 16)];
 
             System.Array.Copy(bDataName, bData, bDataName.Length);
 

@@ -192,16 +192,24 @@ namespace T650UV.Tests
             ComboBox pf1 = Control<ComboBox>("cmbPF1DEFI");
             ComboBox pf3 = Control<ComboBox>("cmbPF3DEFI");
             TextBox code = Control<TextBox>("txtDeviceSn");
+            TextBox display = Control<TextBox>("txtDisplayEdit");
             Ui.Do(() =>
             {
                 pf1.SelectedItem = "Vice-Fre TX";
                 pf3.SelectedItem = "Alarm";
                 code.Focus();
                 code.Text = "12345";
+                // the display text box is hidden; shown here to be edited as a user would
+                display.Visible = true;
+                display.Focus();
+                display.Text = "ABCDEFGHIJKLMNOP";
                 pf1.Focus();
             });
             Assert.Equal(new byte[] { 1, 3 }, Bytes(961, 2));
             Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 0x0F }, Bytes(946, 6));
+            // all 16 bytes of the display text, and not the byte after it
+            Assert.Equal("ABCDEFGHIJKLMNOP", System.Text.Encoding.ASCII.GetString(Bytes(897, 16)));
+            Assert.Equal(0xFF, ShareData.DataList[913]);
 
             Reload();
             Assert.Equal("12345", (string)Ui.Run(() => code.Text));
