@@ -8,127 +8,127 @@ namespace T650UV
     {
         private void dgvConfigurationLeft_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            DataGridView d = sender as DataGridView;
-            string rowIndex = "";
-            SolidBrush s = new SolidBrush(d.RowHeadersDefaultCellStyle.ForeColor);
+            DataGridView dgv = sender as DataGridView;
+            string str = "";
+            SolidBrush sb = new SolidBrush(dgv.RowHeadersDefaultCellStyle.ForeColor);
             if (ShareData.English)
             {
                 switch (e.RowIndex)
                 {
                     //信道模式可用  Menu Avaiable In CH Mode
                     case 0:
-                        rowIndex = "Menu Avaiable In CH Mode";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                        str = "Menu Avaiable In CH Mode";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
                         break;
                     //操作提示语音  Voice Guide
                     case 1:
-                        rowIndex = "Voice Guide";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "Voice Guide";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //语言选择  Language Switch
                     case 2:
-                        rowIndex = "Language Switch";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        str = "Language Switch";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     //发射超时定时器  Time-out Timer
                     case 3:
-                        rowIndex = "Time-out Timer";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        str = "Time-out Timer";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     //发射超时预警定时器  TOT Pre-alert
                     case 4:
-                        rowIndex = "TOT Pre-alert";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 45, e.RowBounds.Location.Y + 4);
+                        str = "TOT Pre-alert";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 45, e.RowBounds.Location.Y + 4);
                         break;
                     //发射提示音  Roger
                     case 5:
-                        rowIndex = "Roger";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
+                        str = "Roger";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
                         break;
                     //省电模式  Batter Save
                     case 6:
-                        rowIndex = "Batter Save";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "Batter Save";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //键盘自动锁  Auto Lock
                     case 7:
-                        rowIndex = "Auto Lock";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "Auto Lock";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //自动锁  Key Lock
                     case 8:
-                        rowIndex = "Key Lock";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
+                        str = "Key Lock";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
                         break;
                     //哔音  Beep
                     case 9:
-                        rowIndex = "Beep";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
+                        str = "Beep";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
                         break;
                     //秒表  Stop-watch
                     case 10:
-                        rowIndex = "Stop-watch";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 65, e.RowBounds.Location.Y + 4);
+                        str = "Stop-watch";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 65, e.RowBounds.Location.Y + 4);
                         break;
                     //背光选择  Backlight
                     case 11:
-                        rowIndex = "Backlight";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 65, e.RowBounds.Location.Y + 4);
+                        str = "Backlight";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 65, e.RowBounds.Location.Y + 4);
                         break;
                     //侧音设置  Sidetone
                     case 12:
-                        rowIndex = "Sidetone";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 65, e.RowBounds.Location.Y + 4);
+                        str = "Sidetone";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 65, e.RowBounds.Location.Y + 4);
                         break;
                     //身份码发送开头  ANHD Switch
                     case 13:
-                        rowIndex = "ANHD Switch";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "ANHD Switch";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //身份码发送延时  PTT-ID Delay
                     case 14:
-                        rowIndex = "PTT-ID Delay";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "PTT-ID Delay";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //身份码发送方式开头  PTT-ID
                     case 15:
-                        rowIndex = "PTT-ID";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
+                        str = "PTT-ID";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
                         break;
                     //振铃时间  Ring Time
                     case 16:
-                        rowIndex = "Ring Time";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "Ring Time";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //扫描方式  Scan Mode
                     case 17:
-                        rowIndex = "Scan Mode";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "Scan Mode";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //声控发射  VOX
                     case 18:
-                        rowIndex = "VOX";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 80, e.RowBounds.Location.Y + 4);
+                        str = "VOX";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 80, e.RowBounds.Location.Y + 4);
                         break;
                     //繁忙禁发A  Busy Lock-A
                     case 19:
-                        rowIndex = "Busy Lock-A";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "Busy Lock-A";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //繁忙禁发B  Busy Lock-B
                     case 20:
-                        rowIndex = "Busy Lock-B";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "Busy Lock-B";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //优先信道开关  PRICH-SW
                     case 21:
-                        rowIndex = "PRICH-SW";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 65, e.RowBounds.Location.Y + 4);
+                        str = "PRICH-SW";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 65, e.RowBounds.Location.Y + 4);
                         break;
                     //优先信道选择  PRI-CH
                     case 22:
-                        rowIndex = "PRI-CH";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
+                        str = "PRI-CH";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
                         break;
                 }
             }
@@ -138,118 +138,118 @@ namespace T650UV
                 {
                     //信道模式可用  Menu Avaiable In CH Mode
                     case 0:
-                        rowIndex = "信道模式下菜单可用";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        str = "信道模式下菜单可用";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     //操作提示语音  Voice Guide
                     case 1:
-                        rowIndex = "操作提示语音";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        str = "操作提示语音";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     //语言选择  Language Switch
                     case 2:
-                        rowIndex = "语言选择";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "语言选择";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //发射超时定时器  Time-out Timer
                     case 3:
-                        rowIndex = "发射超时定时器";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 45, e.RowBounds.Location.Y + 4);
+                        str = "发射超时定时器";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 45, e.RowBounds.Location.Y + 4);
                         break;
                     //发射超时预警定时器  TOT Pre-alert
                     case 4:
-                        rowIndex = "发射超时预警定时器";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        str = "发射超时预警定时器";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     //发射提示音  Roger
                     case 5:
-                        rowIndex = "发射提示音";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "发射提示音";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //省电模式  Batter Save
                     case 6:
-                        rowIndex = "省电模式";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "省电模式";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //键盘自动锁  Auto Lock
                     case 7:
-                        rowIndex = "键盘自动锁";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "键盘自动锁";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //自动锁  Key Lock
                     case 8:
-                        rowIndex = "自动锁";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
+                        str = "自动锁";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
                         break;
                     //哔音  Beep
                     case 9:
-                        rowIndex = "哔音";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 80, e.RowBounds.Location.Y + 4);
+                        str = "哔音";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 80, e.RowBounds.Location.Y + 4);
                         break;
                     //秒表  Stop-watch
                     case 10:
-                        rowIndex = "秒表";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 80, e.RowBounds.Location.Y + 4);
+                        str = "秒表";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 80, e.RowBounds.Location.Y + 4);
                         break;
                     //背光选择  Backlight
                     case 11:
-                        rowIndex = "背光选择";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "背光选择";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //侧音设置  Sidetone
                     case 12:
-                        rowIndex = "侧音设置";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "侧音设置";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //身份码发送开头  ANHD Switch
                     case 13:
-                        rowIndex = "身份码发送开头";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        str = "身份码发送开头";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     //身份码发送延时  PTT-ID Delay
                     case 14:
-                        rowIndex = "身份码发送延时";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        str = "身份码发送延时";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     //身份码发送方式开头  PTT-ID
                     case 15:
-                        rowIndex = "身份码发送方式";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        str = "身份码发送方式";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     //振铃时间  Ring Time
                     case 16:
-                        rowIndex = "振铃时间";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "振铃时间";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //扫描方式  Scan Mode
                     case 17:
-                        rowIndex = "扫描方式";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "扫描方式";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //声控发射  VOX
                     case 18:
-                        rowIndex = "声控发射";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "声控发射";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //繁忙禁发A  Busy Lock-A
                     case 19:
-                        rowIndex = "繁忙禁发A";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "繁忙禁发A";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //繁忙禁发B  Busy Lock-B
                     case 20:
-                        rowIndex = "繁忙禁发B";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "繁忙禁发B";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //优先信道开关  PRICH-SW
                     case 21:
-                        rowIndex = "优先信道开关";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
+                        str = "优先信道开关";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
                         break;
                     //优先信道选择  PRI-CH
                     case 22:
-                        rowIndex = "优先信道选择";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
+                        str = "优先信道选择";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
                         break;
                 }
             }
@@ -257,92 +257,92 @@ namespace T650UV
 
         private void dgvConfigurationRight_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            DataGridView d = sender as DataGridView;
-            string rowIndex = "";
-            SolidBrush s = new SolidBrush(d.RowHeadersDefaultCellStyle.ForeColor);
+            DataGridView dgv = sender as DataGridView;
+            string str = "";
+            SolidBrush sb = new SolidBrush(dgv.RowHeadersDefaultCellStyle.ForeColor);
             if (ShareData.English)
             {
                 switch (e.RowIndex)
                 {
                     //工作类型  Work Mode
                     case 0:
-                        rowIndex = "Work Mode";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "Work Mode";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //中转设置  RPT Setting
                     case 1:
-                        rowIndex = "RPT Setting";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        str = "RPT Setting";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     //中转杨声器开关  RPT-SPK
                     case 2:
-                        rowIndex = "RPT-SPK";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
+                        str = "RPT-SPK";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
                         break;
                     //中转PTT开关  RPT-PTT
                     case 3:
-                        rowIndex = "RPT-PTT";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
+                        str = "RPT-PTT";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
                         break;
                     //DTMF码长  DTMF Transmit time
                     case 4:
-                        rowIndex = "DTMF Transmit time";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
+                        str = "DTMF Transmit time";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
                         break;
                     //DTMF码距  DTMF Interval time
                     case 5:
-                        rowIndex = "DTMF Interval time";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
+                        str = "DTMF Interval time";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
                         break;
                     //单音频脉冲频率  ALERT
                     case 6:
-                        rowIndex = "ALERT";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
+                        str = "ALERT";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
                         break;
                     //中转回执音  RPT Tone
                     case 7:
-                        rowIndex = "RPT Tone";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "RPT Tone";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //中维保持时间  Hold time of repeat
                     case 8:
-                        rowIndex = "Hold time of repeat";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
+                        str = "Hold time of repeat";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
                         break;
                     //扫描亚音检测  SCAN-DET
                     case 9:
-                        rowIndex = "SCAN-DET";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "SCAN-DET";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //扫描亚音保存类型  SC-QT
                     case 10:
-                        rowIndex = "SC-QT";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
+                        str = "SC-QT";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
                         break;
                     //副频静音设置  Sub-Frequency Mute Setting
                     case 11:
-                        rowIndex = "Sub-Frequency Mute Setting";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 18, e.RowBounds.Location.Y + 4);
+                        str = "Sub-Frequency Mute Setting";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 18, e.RowBounds.Location.Y + 4);
                         break;
                     //开机显示  PONMSG
                     case 12:
-                        rowIndex = "PONMSG";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
+                        str = "PONMSG";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 70, e.RowBounds.Location.Y + 4);
                         break;
                     //模式转换密码  Mode Switch Password
                     case 13:
-                        rowIndex = "Mode Switch Password";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
+                        str = "Mode Switch Password";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
                         break;
                     //整机初始化密码  Reset Password
                     case 14:
-                        rowIndex = "Reset Password";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 45, e.RowBounds.Location.Y + 4);
+                        str = "Reset Password";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 45, e.RowBounds.Location.Y + 4);
                         break;
                     //扰频频率  Scramble Freq
                     case 15:
-                        rowIndex = "Scramble Freq";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 45, e.RowBounds.Location.Y + 4);
+                        str = "Scramble Freq";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 45, e.RowBounds.Location.Y + 4);
                         break;
                 }
             }
@@ -352,83 +352,83 @@ namespace T650UV
                 {
                     //工作类型  Work Mode
                     case 0:
-                        rowIndex = "工作类型";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "工作类型";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //中转设置  RPT Setting
                     case 1:
-                        rowIndex = "中转设置";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "中转设置";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //中转杨声器开关  RPT-SPK
                     case 2:
-                        rowIndex = "中转杨声器开关";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        str = "中转杨声器开关";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     //中转PTT开关  RPT-PTT
                     case 3:
-                        rowIndex = "中转PTT开关";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
+                        str = "中转PTT开关";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
                         break;
                     //DTMF码长  DTMF Transmit time
                     case 4:
-                        rowIndex = "DTMF码长";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "DTMF码长";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //DTMF码距  DTMF Interval time
                     case 5:
-                        rowIndex = "DTMF码距";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "DTMF码距";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //单音频脉冲频率  ALERT
                     case 6:
-                        rowIndex = "单音频脉冲频率";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        str = "单音频脉冲频率";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     //中转回执音  RPT Tone
                     case 7:
-                        rowIndex = "中转回执音";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        str = "中转回执音";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     //中维保持时间  Hold time of repeat
                     case 8:
-                        rowIndex = "中维保持时间";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
+                        str = "中维保持时间";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
                         break;
                     //扫描亚音检测  SCAN-DET
                     case 9:
-                        rowIndex = "扫描亚音检测";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
+                        str = "扫描亚音检测";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
                         break;
                     //扫描亚音保存类型  SC-QT
                     case 10:
-                        rowIndex = "扫描亚音保存类型";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        str = "扫描亚音保存类型";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     //副频静音设置  Sub-Frequency Mute Setting
                     case 11:
-                        rowIndex = "副频静音设置";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        str = "副频静音设置";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     //开机显示  PONMSG
                     case 12:
-                        rowIndex = "开机显示";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "开机显示";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     //模式转换密码  Mode Switch Password
                     case 13:
-                        rowIndex = "模式转换密码";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        str = "模式转换密码";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     //整机初始化密码  Reset Password
                     case 14:
-                        rowIndex = "整机初始化密码";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        str = "整机初始化密码";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     //扰频频率  Scramble Freq
                     case 15:
-                        rowIndex = "扰频频率";
-                        e.Graphics.DrawString(rowIndex.ToString(System.Globalization.CultureInfo.CurrentUICulture), d.DefaultCellStyle.Font, s, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        str = "扰频频率";
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                 }
             }

@@ -569,12 +569,12 @@ namespace T650UV
             if (ShareData.English)
             {
                 str = "Working Mode";
-                e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 30, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 30, e.RowBounds.Location.Y + 4);
             }
             else
             {
                 str = "工作模式";
-                e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
             }
         }
         private void dgvVFOCh_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
@@ -586,12 +586,12 @@ namespace T650UV
             if (ShareData.English)
             {
                 str = "Work CH";
-                e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 45, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 45, e.RowBounds.Location.Y + 4);
             }
             else
             {
                 str = "工作信道";
-                e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
             }
         }
         private void dgvVFOSetting_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
@@ -606,43 +606,43 @@ namespace T650UV
                 {
                     case 0:
                         str = "Current Freq";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 30, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 30, e.RowBounds.Location.Y + 4);
                         break;
                     case 1:
                         str = "OFF-SET";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     case 2:
                         str = "Dec QT/DQT";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 30, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 30, e.RowBounds.Location.Y + 4);
                         break;
                     case 3:
                         str = "Enc QT/DQT";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 30, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 30, e.RowBounds.Location.Y + 4);
                         break;
                     case 4:
                         str = "TX Power";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     case 5:
                         str = "W/N";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     case 6:
                         str = "Mute Mode";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     case 7:
                         str = "SFT-D";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 50, e.RowBounds.Location.Y + 4);
                         break;
                     case 8:
                         str = "STEP";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 55, e.RowBounds.Location.Y + 4);
                         break;
                     case 9:
                         str = "SQL";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                 }
             }
@@ -652,43 +652,43 @@ namespace T650UV
                 {
                     case 0:
                         str = "当前频率";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     case 1:
                         str = "频差频率";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     case 2:
                         str = "QT/DQT解码";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
                         break;
                     case 3:
                         str = "QT/DQT编码";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 35, e.RowBounds.Location.Y + 4);
                         break;
                     case 4:
                         str = "发射功率";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     case 5:
                         str = "带宽";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 60, e.RowBounds.Location.Y + 4);
                         break;
                     case 6:
                         str = "静音方式";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     case 7:
                         str = "频差方向";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     case 8:
                         str = "步进频率";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
                     case 9:
                         str = "静噪等级";
-                        e.Graphics.DrawString(str.ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
+                        e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
                         break;
 
                 }
