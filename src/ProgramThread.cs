@@ -26,15 +26,15 @@ namespace T650UV
         /// <summary>
         /// 出厂频率范围buffer区域
         /// </summary>
-        private byte[] frequenyBuffer1;
+        private byte[] frequencyBuffer1;
         /// <summary>
         /// 对讲机频率范围buffer区域
         /// </summary>
-        private byte[] frequenyBuffer2;
+        private byte[] frequencyBuffer2;
         /// <summary>
         /// 巡检仪锁定范围buffer区域
         /// </summary>
-        private byte[] frequenyBuffer3;
+        private byte[] frequencyBuffer3;
 
         private int mnProgressPos = 0;
         private bool mbSendEnd = false;
@@ -56,9 +56,9 @@ namespace T650UV
             mnProgramLength = 0;
             mnReadLength = 0;
             readBuffer = new Byte[100];
-            frequenyBuffer1 = new byte[16];
-            frequenyBuffer2 = new byte[16];
-            frequenyBuffer3 = new byte[16];
+            frequencyBuffer1 = new byte[16];
+            frequencyBuffer2 = new byte[16];
+            frequencyBuffer3 = new byte[16];
             mnProgressPos = 0;
             mbSendEnd = false;
             mnWaitTime = 0;
@@ -448,15 +448,15 @@ namespace T650UV
                 freqRangeSB.Append(",发射频率=");
             }
 
-            if (frequenyBuffer1[0] == 0xff && frequenyBuffer1[1] == 0xff && frequenyBuffer1[2] == 0xff && frequenyBuffer1[3] == 0xff)
+            if (frequencyBuffer1[0] == 0xff && frequencyBuffer1[1] == 0xff && frequencyBuffer1[2] == 0xff && frequencyBuffer1[3] == 0xff)
             {
                 //出厂频率超过有效带宽、每段带宽只保留一个时默认值是FFFFFFFF
 
-                if ((frequenyBuffer3[0] & 0x01) > 0)
+                if ((frequencyBuffer3[0] & 0x01) > 0)
                 {
-                    System.Array.Copy(frequenyBuffer3, 1, _freqBytes, 0, 2);
+                    System.Array.Copy(frequencyBuffer3, 1, _freqBytes, 0, 2);
                     lowFreq1 = CalcFrequency(1, _freqBytes) / 10d;
-                    System.Array.Copy(frequenyBuffer3, 3, _freqBytes, 0, 2);
+                    System.Array.Copy(frequencyBuffer3, 3, _freqBytes, 0, 2);
                     highFreq1 = CalcFrequency(1, _freqBytes) / 10d;
 
                     infoSB.Append(lowFreq1);
@@ -469,11 +469,11 @@ namespace T650UV
                     freqRangeSB.Append(highFreq1);
                     freqRangeSB.Append(" ");
                 }
-                if ((frequenyBuffer3[0] & 0x02) > 0)
+                if ((frequencyBuffer3[0] & 0x02) > 0)
                 {
-                    System.Array.Copy(frequenyBuffer3, 5, _freqBytes, 0, 2);
+                    System.Array.Copy(frequencyBuffer3, 5, _freqBytes, 0, 2);
                     lowFreq2 = CalcFrequency(1, _freqBytes) / 10d;
-                    System.Array.Copy(frequenyBuffer3, 7, _freqBytes, 0, 2);
+                    System.Array.Copy(frequencyBuffer3, 7, _freqBytes, 0, 2);
                     highFreq2 = CalcFrequency(1, _freqBytes) / 10d;
 
                     infoSB.Append(lowFreq2);
@@ -486,11 +486,11 @@ namespace T650UV
                     freqRangeSB.Append(highFreq2);
                     freqRangeSB.Append(" ");
                 }
-                if ((frequenyBuffer3[0] & 0x04) > 0)
+                if ((frequencyBuffer3[0] & 0x04) > 0)
                 {
-                    System.Array.Copy(frequenyBuffer3, 9, _freqBytes, 0, 2);
+                    System.Array.Copy(frequencyBuffer3, 9, _freqBytes, 0, 2);
                     lowFreq3 = CalcFrequency(1, _freqBytes) / 10d;
-                    System.Array.Copy(frequenyBuffer3, 11, _freqBytes, 0, 2);
+                    System.Array.Copy(frequencyBuffer3, 11, _freqBytes, 0, 2);
                     highFreq3 = CalcFrequency(1, _freqBytes) / 10d;
 
                     infoSB.Append(lowFreq3);
@@ -528,15 +528,15 @@ namespace T650UV
                         _checked = false;
                         if (curFreq <= ShareData.RadioFreqHigh && curFreq >= ShareData.RadioFreqLow)
                         {
-                            if (!_checked && (frequenyBuffer3[0] & 0x01) > 0 && (curFreq >= lowFreq1 && curFreq <= highFreq1))
+                            if (!_checked && (frequencyBuffer3[0] & 0x01) > 0 && (curFreq >= lowFreq1 && curFreq <= highFreq1))
                             {
                                 _checked = true;
                             }
-                            if (!_checked && (frequenyBuffer3[0] & 0x02) > 0 && (curFreq >= lowFreq2 && curFreq <= highFreq2))
+                            if (!_checked && (frequencyBuffer3[0] & 0x02) > 0 && (curFreq >= lowFreq2 && curFreq <= highFreq2))
                             {
                                 _checked = true;
                             }
-                            if (!_checked && (frequenyBuffer3[0] & 0x04) > 0 && (curFreq >= lowFreq3 && curFreq <= highFreq3))
+                            if (!_checked && (frequencyBuffer3[0] & 0x04) > 0 && (curFreq >= lowFreq3 && curFreq <= highFreq3))
                             {
                                 _checked = true;
                             }
@@ -562,15 +562,15 @@ namespace T650UV
                         curFreq = GetFrequency(nFreqStart + 0x04);
                         if (curFreq <= ShareData.RadioFreqHigh && curFreq >= ShareData.RadioFreqLow)
                         {
-                            if (!_checked && (frequenyBuffer3[0] & 0x01) > 0 && (curFreq >= lowFreq1 && curFreq <= highFreq1))
+                            if (!_checked && (frequencyBuffer3[0] & 0x01) > 0 && (curFreq >= lowFreq1 && curFreq <= highFreq1))
                             {
                                 _checked = true;
                             }
-                            if (!_checked && (frequenyBuffer3[0] & 0x02) > 0 && (curFreq >= lowFreq2 && curFreq <= highFreq2))
+                            if (!_checked && (frequencyBuffer3[0] & 0x02) > 0 && (curFreq >= lowFreq2 && curFreq <= highFreq2))
                             {
                                 _checked = true;
                             }
-                            if (!_checked && (frequenyBuffer3[0] & 0x04) > 0 && (curFreq >= lowFreq3 && curFreq <= highFreq3))
+                            if (!_checked && (frequencyBuffer3[0] & 0x04) > 0 && (curFreq >= lowFreq3 && curFreq <= highFreq3))
                             {
                                 _checked = true;
                             }
@@ -599,15 +599,15 @@ namespace T650UV
                 curFreq = GetFrequency(1024);
                 if (curFreq > 0)
                 {
-                    if (!_checked && (frequenyBuffer3[0] & 0x01) > 0 && (curFreq >= lowFreq1 && curFreq <= highFreq1))
+                    if (!_checked && (frequencyBuffer3[0] & 0x01) > 0 && (curFreq >= lowFreq1 && curFreq <= highFreq1))
                     {
                         _checked = true;
                     }
-                    if (!_checked && (frequenyBuffer3[0] & 0x02) > 0 && (curFreq >= lowFreq2 && curFreq <= highFreq2))
+                    if (!_checked && (frequencyBuffer3[0] & 0x02) > 0 && (curFreq >= lowFreq2 && curFreq <= highFreq2))
                     {
                         _checked = true;
                     }
-                    if (!_checked && (frequenyBuffer3[0] & 0x04) > 0 && (curFreq >= lowFreq3 && curFreq <= highFreq3))
+                    if (!_checked && (frequencyBuffer3[0] & 0x04) > 0 && (curFreq >= lowFreq3 && curFreq <= highFreq3))
                     {
                         _checked = true;
                     }
@@ -629,15 +629,15 @@ namespace T650UV
                 curFreq = GetFrequency(1088);
                 if (curFreq > 0)
                 {
-                    if (!_checked && (frequenyBuffer3[0] & 0x01) > 0 && (curFreq >= lowFreq1 && curFreq <= highFreq1))
+                    if (!_checked && (frequencyBuffer3[0] & 0x01) > 0 && (curFreq >= lowFreq1 && curFreq <= highFreq1))
                     {
                         _checked = true;
                     }
-                    if (!_checked && (frequenyBuffer3[0] & 0x02) > 0 && (curFreq >= lowFreq2 && curFreq <= highFreq2))
+                    if (!_checked && (frequencyBuffer3[0] & 0x02) > 0 && (curFreq >= lowFreq2 && curFreq <= highFreq2))
                     {
                         _checked = true;
                     }
-                    if (!_checked && (frequenyBuffer3[0] & 0x04) > 0 && (curFreq >= lowFreq3 && curFreq <= highFreq3))
+                    if (!_checked && (frequencyBuffer3[0] & 0x04) > 0 && (curFreq >= lowFreq3 && curFreq <= highFreq3))
                     {
                         _checked = true;
                     }
@@ -659,17 +659,17 @@ namespace T650UV
             else
             {
                 //读取频率范围
-                System.Array.Copy(frequenyBuffer1, 0, _freqBytes, 0, 4);
+                System.Array.Copy(frequencyBuffer1, 0, _freqBytes, 0, 4);
                 uiLowFreq1 = CalcFrequency(0, _freqBytes);
                 lowFreq1 = uiLowFreq1 / 100000d;
-                System.Array.Copy(frequenyBuffer1, 4, _freqBytes, 0, 4);
+                System.Array.Copy(frequencyBuffer1, 4, _freqBytes, 0, 4);
                 uiHighFreq1 = CalcFrequency(0, _freqBytes);
                 highFreq1 = uiHighFreq1 / 100000d;
 
-                System.Array.Copy(frequenyBuffer2, 0, _freqBytes, 0, 4);
+                System.Array.Copy(frequencyBuffer2, 0, _freqBytes, 0, 4);
                 uiLowFreq2 = CalcFrequency(0, _freqBytes);
                 lowFreq2 = uiLowFreq2 / 100000d;
-                System.Array.Copy(frequenyBuffer2, 4, _freqBytes, 0, 4);
+                System.Array.Copy(frequencyBuffer2, 4, _freqBytes, 0, 4);
                 uiHighFreq2 = CalcFrequency(0, _freqBytes);
                 highFreq2 = uiHighFreq2 / 100000d;
 
@@ -1018,7 +1018,7 @@ namespace T650UV
                                 mnWaitTime = 0;
                                 if (mbProgramStop) return;
 
-                                System.Array.Copy(readBuffer, 6, frequenyBuffer1, 0, mnProgramLength);
+                                System.Array.Copy(readBuffer, 6, frequencyBuffer1, 0, mnProgramLength);
                                 mnReadLength = 0;
                                 mbProgramConfirm = true;//读取成功
                                 System.Console.WriteLine("read 0x0044 success");
@@ -1039,7 +1039,7 @@ namespace T650UV
                                 mnWaitTime = 0;
                                 if (mbProgramStop) return;
 
-                                System.Array.Copy(readBuffer, 6, frequenyBuffer2, 0, mnProgramLength);
+                                System.Array.Copy(readBuffer, 6, frequencyBuffer2, 0, mnProgramLength);
                                 mnReadLength = 0;
                                 mbProgramConfirm = true;//读取成功
                                 System.Console.WriteLine("read 0x0054 success");
@@ -1060,7 +1060,7 @@ namespace T650UV
                                 mnWaitTime = 0;
                                 if (mbProgramStop) return;
 
-                                System.Array.Copy(readBuffer, 6, frequenyBuffer3, 0, mnProgramLength);
+                                System.Array.Copy(readBuffer, 6, frequencyBuffer3, 0, mnProgramLength);
                                 mnReadLength = 0;
                                 mbProgramConfirm = true;//读取成功
                                 System.Console.WriteLine("read 0x02F0 success");
