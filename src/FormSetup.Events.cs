@@ -317,7 +317,6 @@ namespace T650UV
         {
             if (e.Control is DataGridViewTextBoxEditingControl)
             {
-                DataGridView dgv = (DataGridView)sender;
                 DataGridViewTextBoxEditingControl dtbEdit = (DataGridViewTextBoxEditingControl)e.Control;
                 dtbEdit.KeyPress -= new KeyPressEventHandler(dataGridViewTextBox_KeyPress);
 
@@ -666,7 +665,6 @@ namespace T650UV
         {
             if (e.Control is DataGridViewTextBoxEditingControl)
             {
-                DataGridView dgv = (DataGridView)sender;
                 DataGridViewTextBoxEditingControl dtbEdit = (DataGridViewTextBoxEditingControl)e.Control;
                 dtbEdit.KeyPress -= new KeyPressEventHandler(dataGridViewTextBox_KeyPress);
 
@@ -782,7 +780,6 @@ namespace T650UV
         {
             if (e.Control is DataGridViewTextBoxEditingControl)
             {
-                DataGridView dgv = (DataGridView)sender;
                 DataGridViewTextBoxEditingControl dtbEdit = (DataGridViewTextBoxEditingControl)e.Control;
                 dtbEdit.KeyPress -= new KeyPressEventHandler(dataGridViewTextBox_KeyPress);
 
@@ -895,12 +892,12 @@ namespace T650UV
         {
             if (this.callColumn == 0)
             {
-                string ctcValue = "";
+                string value = "";
                 if ((sender as DataGridView).CurrentCell != null && (sender as DataGridView).CurrentCell.Value != null)
                 {
-                    ctcValue = (sender as DataGridView).CurrentCell.Value.ToString();
+                    value = (sender as DataGridView).CurrentCell.Value.ToString();
                 }
-                this.SaveCode(e.RowIndex, e.ColumnIndex, ctcValue);
+                this.SaveCode(e.RowIndex, e.ColumnIndex, value);
             }
             if (this.callColumn == 1)
             {
@@ -920,15 +917,14 @@ namespace T650UV
                 return;
             }
 
-            DataGridView dgv = (DataGridView)sender;
-            DataGridViewTextBoxEditingControl dataGridView = (DataGridViewTextBoxEditingControl)e.Control;
-            dataGridView.MaxLength = 6;
+            DataGridViewTextBoxEditingControl dtbEdit = (DataGridViewTextBoxEditingControl)e.Control;
+            dtbEdit.MaxLength = 6;
 
             //判断：如果是某一列则只可以输入数字和退格键  
-            dataGridView.KeyPress -= new KeyPressEventHandler(dataGridViewTextBox_KeyPress);
+            dtbEdit.KeyPress -= new KeyPressEventHandler(dataGridViewTextBox_KeyPress);
             if (this.callColumn == 0)
             {
-                dataGridView.KeyPress += new KeyPressEventHandler(dataGridViewTextBox_KeyPress);
+                dtbEdit.KeyPress += new KeyPressEventHandler(dataGridViewTextBox_KeyPress);
             }
 
         }
