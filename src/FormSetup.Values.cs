@@ -43,7 +43,7 @@ namespace T650UV
             
             double temp = 0;
             UInt32 val = 0;
-            Byte[] op = null;
+            Byte[] bData = null;
             try
             {
                 temp = double.Parse(content);
@@ -82,23 +82,22 @@ namespace T650UV
 
             if (row == 0)
             {
-                double tempval = temp * 100000;
-                val = UInt32.Parse(tempval.ToString());
-                op = BitConverter.GetBytes(val);
-                ShareData.DataList[nAddr + 0] = op[3];
-                ShareData.DataList[nAddr + 1] = op[2];
-                ShareData.DataList[nAddr + 2] = op[1];
-                ShareData.DataList[nAddr + 3] = op[0];
+                val = UInt32.Parse((temp * 100000).ToString());
+                bData = BitConverter.GetBytes(val);
+                ShareData.DataList[nAddr + 0] = bData[3];
+                ShareData.DataList[nAddr + 1] = bData[2];
+                ShareData.DataList[nAddr + 2] = bData[1];
+                ShareData.DataList[nAddr + 3] = bData[0];
             }
 
             if (row == 1)//off freq
             {
                 val = UInt32.Parse((temp * 100000).ToString());
-                op = BitConverter.GetBytes(val);
-                ShareData.DataList[nAddr + 4] = op[3];
-                ShareData.DataList[nAddr + 5] = op[2];
-                ShareData.DataList[nAddr + 6] = op[1];
-                ShareData.DataList[nAddr + 7] = op[0];
+                bData = BitConverter.GetBytes(val);
+                ShareData.DataList[nAddr + 4] = bData[3];
+                ShareData.DataList[nAddr + 5] = bData[2];
+                ShareData.DataList[nAddr + 6] = bData[1];
+                ShareData.DataList[nAddr + 7] = bData[0];
             }
         }
 
@@ -137,29 +136,27 @@ namespace T650UV
             int j = 0;
             int nAddr = (ShareData.cnChannelListStartH * 256 + ShareData.cnChannelListStartL) + mainRow * 16;
             Byte temp = 0;
-            Byte[] op = null;
+            Byte[] bData = null;
             UInt32 val = 0;
-            int copytemp = 0;
             switch (mainColumn)
             {
                 case 0:
-                    double tempd = 145.9375 * 100000;
-                    val = UInt32.Parse(tempd.ToString());
-                    op = BitConverter.GetBytes(val);
-                    ShareData.DataList[nAddr] = op[3];
-                    ShareData.DataList[nAddr + 1] = op[2];
-                    ShareData.DataList[nAddr + 2] = op[1];
-                    ShareData.DataList[nAddr + 3] = op[0];
+                    val = UInt32.Parse((145.9375 * 100000).ToString());
+                    bData = BitConverter.GetBytes(val);
+                    ShareData.DataList[nAddr] = bData[3];
+                    ShareData.DataList[nAddr + 1] = bData[2];
+                    ShareData.DataList[nAddr + 2] = bData[1];
+                    ShareData.DataList[nAddr + 3] = bData[0];
                     dgvMain.CurrentCell.Value = "145.93750";
                     tabChannel.Focus();
                     break;
                 case 1:
                     val = UInt32.Parse((145.9375 * 100000).ToString());
-                    op = BitConverter.GetBytes(val);
-                    ShareData.DataList[nAddr + 4] = op[3];
-                    ShareData.DataList[nAddr + 5] = op[2];
-                    ShareData.DataList[nAddr + 6] = op[1];
-                    ShareData.DataList[nAddr + 7] = op[0];
+                    bData = BitConverter.GetBytes(val);
+                    ShareData.DataList[nAddr + 4] = bData[3];
+                    ShareData.DataList[nAddr + 5] = bData[2];
+                    ShareData.DataList[nAddr + 6] = bData[1];
+                    ShareData.DataList[nAddr + 7] = bData[0];
                     dgvMain.CurrentCell.Value = "145.93750";
                     tabChannel.Focus();
                     break;
@@ -177,20 +174,18 @@ namespace T650UV
                     break;
                 case 4:
                     dgvMain.CurrentCell.Value = ShareData.English ? "High" : "高";
-                    temp = Byte.Parse((2).ToString());
-                    ShareData.DataList[nAddr + 12] = temp;
+                    ShareData.DataList[nAddr + 12] = 2;
                     cmb_Main.Visible = false;
                     break;
                 case 5:
                     dgvMain.CurrentCell.Value = ShareData.English ? "Wide" : "宽带";
                     temp = ShareData.DataList[nAddr + 13];
                     temp &= 0xFE;
-                    copytemp = 0x01;
-                    ShareData.DataList[nAddr + 13] = (Byte)(temp | copytemp);
+                    ShareData.DataList[nAddr + 13] = (Byte)(temp | 0x01);
                     cmb_Main.Visible = false;
                     break;
                 case 6:
-                    dgvMain.CurrentCell.Value = ShareData.English ? "QT" : "QT";
+                    dgvMain.CurrentCell.Value = "QT";
                     ShareData.DataList[nAddr + 13] = (Byte)(ShareData.DataList[nAddr + 13] & 0xF9);
                     cmb_Main.Visible = false;
                     break;
@@ -198,8 +193,7 @@ namespace T650UV
                     dgvMain.CurrentCell.Value = ShareData.English ? "ON" : "开";
                     temp = ShareData.DataList[nAddr + 13];
                     temp &= 0xDF;
-                    copytemp = 0x20;
-                    ShareData.DataList[nAddr + 13] = (Byte)(temp | copytemp);
+                    ShareData.DataList[nAddr + 13] = (Byte)(temp | 0x20);
                     cmb_Main.Visible = false;
                     break;
                 case 8:
@@ -533,7 +527,7 @@ namespace T650UV
 
                 tabControl.Height = this.Height;
 
-                adjustTab = true; ;
+                adjustTab = true;
             }
         }
         private void dgvMain_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
