@@ -172,10 +172,10 @@ namespace T650UV
             this.dgvConfigurationRight.RowHeadersWidth = 200;
             this.dgvConfigurationRight.RowCount = 23;
 
-            for (int i2 = 0; i2 < 23; i2++)
+            for (int i = 0; i < 23; i++)
             {
-                this.dgvConfigurationLeft.Rows[i2].Resizable = DataGridViewTriState.False;
-                this.dgvConfigurationRight.Rows[i2].Resizable = DataGridViewTriState.False;
+                this.dgvConfigurationLeft.Rows[i].Resizable = DataGridViewTriState.False;
+                this.dgvConfigurationRight.Rows[i].Resizable = DataGridViewTriState.False;
             }
             //--------------------------------------------------------配置列表 结束
             //--------------------------------------------------------VFO列表 开始
@@ -189,19 +189,19 @@ namespace T650UV
 
             this.dgvVFOSetting.RowHeadersWidth = 150;
             this.dgvVFOSetting.RowCount = 10;
-            for (int i2 = 0; i2 < 10; i2++)
+            for (int i = 0; i < 10; i++)
             {
-                this.dgvVFOSetting.Rows[i2].Resizable = DataGridViewTriState.False;
+                this.dgvVFOSetting.Rows[i].Resizable = DataGridViewTriState.False;
             }
             //--------------------------------------------------------VFO列表 结束
-            //--------------------------------------------------------第一系列事情 开始
+            //--------------------------------------------------------选呼列表 开始
             this.dgvCall.RowHeadersWidth = 100;
             this.dgvCall.RowCount = 20;
-            for (int i2 = 0; i2 < 20; i2++)
+            for (int i = 0; i < 20; i++)
             {
-                this.dgvCall.Rows[i2].Resizable = DataGridViewTriState.False;
+                this.dgvCall.Rows[i].Resizable = DataGridViewTriState.False;
             }
-            //--------------------------------------------------------第一系列事情 结束
+            //--------------------------------------------------------选呼列表 结束
             this.InitReadOnly();
         }
 
