@@ -5,7 +5,7 @@ namespace T650UV
 {
     public partial class FormSetup : Form
     {
-        private void rdbScanB10_CheckedChanged(System.Object sender, System.EventArgs e)
+        private void rdbScanB10_CheckedChanged(object sender, EventArgs e)
         {
             if (rdbScanB10.Checked)
             {
@@ -13,110 +13,110 @@ namespace T650UV
             }
         }
 
-        private void cmbCHFrom1_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHFrom1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHFrom1.SelectedIndex + 1).ToString()), 0, 1);
+            SaveScanChannel((UInt16)(cmbCHFrom1.SelectedIndex + 1), 0, 1);
         }
 
-        private void cmbCHTo1_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHTo1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHTo1.SelectedIndex + 1).ToString()), 0, 2);
+            SaveScanChannel((UInt16)(cmbCHTo1.SelectedIndex + 1), 0, 2);
         }
 
-        private void cmbCHFrom2_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHFrom2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHFrom2.SelectedIndex + 1).ToString()), 1, 1);
+            SaveScanChannel((UInt16)(cmbCHFrom2.SelectedIndex + 1), 1, 1);
         }
 
-        private void cmbCHTo2_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHTo2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHTo2.SelectedIndex + 1).ToString()), 1, 2);
+            SaveScanChannel((UInt16)(cmbCHTo2.SelectedIndex + 1), 1, 2);
         }
 
-        private void cmbCHFrom3_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHFrom3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHFrom3.SelectedIndex + 1).ToString()), 2, 1);
+            SaveScanChannel((UInt16)(cmbCHFrom3.SelectedIndex + 1), 2, 1);
         }
 
-        private void cmbCHTo3_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHTo3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHTo3.SelectedIndex + 1).ToString()), 2, 2);
+            SaveScanChannel((UInt16)(cmbCHTo3.SelectedIndex + 1), 2, 2);
         }
-        private void cmbCHFrom4_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHFrom4_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHFrom4.SelectedIndex + 1).ToString()), 3, 1);
-        }
-
-        private void cmbCHTo4_SelectedIndexChanged(System.Object sender, System.EventArgs e)
-        {
-            SaveScanChannel(UInt16.Parse((cmbCHTo4.SelectedIndex + 1).ToString()), 3, 2);
-        }
-        private void cmbCHFrom5_SelectedIndexChanged(System.Object sender, System.EventArgs e)
-        {
-            SaveScanChannel(UInt16.Parse((cmbCHFrom5.SelectedIndex + 1).ToString()), 4, 1);
+            SaveScanChannel((UInt16)(cmbCHFrom4.SelectedIndex + 1), 3, 1);
         }
 
-        private void cmbCHTo5_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHTo4_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHTo5.SelectedIndex + 1).ToString()), 4, 2);
+            SaveScanChannel((UInt16)(cmbCHTo4.SelectedIndex + 1), 3, 2);
         }
-        private void cmbCHFrom6_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHFrom5_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHFrom6.SelectedIndex + 1).ToString()), 5, 1);
-        }
-
-        private void cmbCHTo6_SelectedIndexChanged(System.Object sender, System.EventArgs e)
-        {
-            SaveScanChannel(UInt16.Parse((cmbCHTo6.SelectedIndex + 1).ToString()), 5, 2);
-        }
-        private void cmbCHFrom7_SelectedIndexChanged(System.Object sender, System.EventArgs e)
-        {
-            SaveScanChannel(UInt16.Parse((cmbCHFrom7.SelectedIndex + 1).ToString()), 6, 1);
+            SaveScanChannel((UInt16)(cmbCHFrom5.SelectedIndex + 1), 4, 1);
         }
 
-        private void cmbCHTo7_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHTo5_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHTo7.SelectedIndex + 1).ToString()), 6, 2);
+            SaveScanChannel((UInt16)(cmbCHTo5.SelectedIndex + 1), 4, 2);
         }
-        private void cmbCHFrom8_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHFrom6_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHFrom8.SelectedIndex + 1).ToString()), 7, 1);
-        }
-
-        private void cmbCHTo8_SelectedIndexChanged(System.Object sender, System.EventArgs e)
-        {
-            SaveScanChannel(UInt16.Parse((cmbCHTo8.SelectedIndex + 1).ToString()), 7, 2);
-        }
-        private void cmbCHFrom9_SelectedIndexChanged(System.Object sender, System.EventArgs e)
-        {
-            SaveScanChannel(UInt16.Parse((cmbCHFrom9.SelectedIndex + 1).ToString()), 8, 1);
+            SaveScanChannel((UInt16)(cmbCHFrom6.SelectedIndex + 1), 5, 1);
         }
 
-        private void cmbCHTo9_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHTo6_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHTo9.SelectedIndex + 1).ToString()), 8, 2);
+            SaveScanChannel((UInt16)(cmbCHTo6.SelectedIndex + 1), 5, 2);
         }
-        private void cmbCHFrom10_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHFrom7_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SaveScanChannel(UInt16.Parse((cmbCHFrom10.SelectedIndex + 1).ToString()), 9, 1);
-        }
-
-        private void cmbCHTo10_SelectedIndexChanged(System.Object sender, System.EventArgs e)
-        {
-            SaveScanChannel(UInt16.Parse((cmbCHTo10.SelectedIndex + 1).ToString()), 9, 2);
+            SaveScanChannel((UInt16)(cmbCHFrom7.SelectedIndex + 1), 6, 1);
         }
 
-        private void cmbCurrentGroup_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void cmbCHTo7_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SaveScanChannel((UInt16)(cmbCHTo7.SelectedIndex + 1), 6, 2);
+        }
+        private void cmbCHFrom8_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SaveScanChannel((UInt16)(cmbCHFrom8.SelectedIndex + 1), 7, 1);
+        }
+
+        private void cmbCHTo8_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SaveScanChannel((UInt16)(cmbCHTo8.SelectedIndex + 1), 7, 2);
+        }
+        private void cmbCHFrom9_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SaveScanChannel((UInt16)(cmbCHFrom9.SelectedIndex + 1), 8, 1);
+        }
+
+        private void cmbCHTo9_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SaveScanChannel((UInt16)(cmbCHTo9.SelectedIndex + 1), 8, 2);
+        }
+        private void cmbCHFrom10_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SaveScanChannel((UInt16)(cmbCHFrom10.SelectedIndex + 1), 9, 1);
+        }
+
+        private void cmbCHTo10_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SaveScanChannel((UInt16)(cmbCHTo10.SelectedIndex + 1), 9, 2);
+        }
+
+        private void cmbCurrentGroup_SelectedIndexChanged(object sender, EventArgs e)
         {
             ShareData.DataList[1002] = Byte.Parse(cmbCurrentGroup.SelectedIndex.ToString());
         }
 
-        private void txtDisplayEdit_Leave(System.Object sender, System.EventArgs e)
+        private void txtDisplayEdit_Leave(object sender, EventArgs e)
         {
             SaveName(0, 0, txtDisplayEdit.Text.Trim(), 2);
         }
 
-        private void timerInit_Tick(System.Object sender, System.EventArgs e)
+        private void timerInit_Tick(object sender, EventArgs e)
         {
             timerInit.Enabled = false;
             string str = "";
@@ -201,7 +201,7 @@ namespace T650UV
             }
         }
 
-        private void tabControl_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (tabControl.SelectedIndex == 4)
             {
