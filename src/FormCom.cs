@@ -136,8 +136,8 @@ namespace T650UV
             }
 
             ShareData.CommPort = str;
-            IniFile st = new IniFile(ShareData.GetIniPath());
-            st.IniWriteValue("Setup", "ComPort", ShareData.CommPort);
+            IniFile ini = new IniFile(ShareData.GetIniPath());
+            ini.IniWriteValue("Setup", "ComPort", ShareData.CommPort);
 
             this.DialogResult = DialogResult.OK;
             this.Close();

@@ -27,7 +27,7 @@ namespace T650UV
                 }
                 nBegin = ((ShareData.cnChannelListStartH * 256) + ShareData.cnChannelListStartL) + (row * 0x10);  //计算每个频道在数组中的起始值
                 sVal = GetFrequency(nBegin);                        //收发频率
-                if (!string.IsNullOrEmpty(sVal) && ShareData.IsNumberic(sVal))
+                if (!string.IsNullOrEmpty(sVal) && ShareData.IsNumeric(sVal))
                 {
                     try
                     {
@@ -49,7 +49,7 @@ namespace T650UV
                 }
                 dgvMain[0, row].Value = sVal;
                 sVal = GetFrequency(nBegin + 4);             //接收频率
-                if (!string.IsNullOrEmpty(sVal) && ShareData.IsNumberic(sVal))
+                if (!string.IsNullOrEmpty(sVal) && ShareData.IsNumeric(sVal))
                 {
                     try
                     {
@@ -636,14 +636,14 @@ namespace T650UV
             dgvVFOCh[1, 0].Value = GetChannel(ShareData.DataList[971], ShareData.DataList[972]);
             //VFO频率A TX
             sVal = GetFrequency(1024);
-            if (string.IsNullOrEmpty(sVal) || !ShareData.IsNumberic(sVal))
+            if (string.IsNullOrEmpty(sVal) || !ShareData.IsNumeric(sVal))
             {
                 sVal = string.Format("{0:F5}", ShareData.RadioFreqLow);
             }
             dgvVFOSetting[0, 0].Value = sVal;
             //VFO频率B TX
             sVal = GetFrequency(1088);
-            if (string.IsNullOrEmpty(sVal) || !ShareData.IsNumberic(sVal))
+            if (string.IsNullOrEmpty(sVal) || !ShareData.IsNumeric(sVal))
             {
                 sVal = string.Format("{0:F5}", ShareData.RadioFreqLow);
             }
@@ -951,8 +951,8 @@ namespace T650UV
             }
             else
             {
-                int a = (ShareData.DataList[nBegin] & 0x0f) * 256 + ShareData.DataList[nBegin + 1];
-                if (a > 2541 || a <= 0)
+                int tone = (ShareData.DataList[nBegin] & 0x0f) * 256 + ShareData.DataList[nBegin + 1];
+                if (tone > 2541 || tone <= 0)
                 {
                     if (ShareData.English)
                     {
@@ -965,7 +965,7 @@ namespace T650UV
                 }
                 else
                 {
-                    result = string.Format("{0:F1}", a / 10.0);
+                    result = string.Format("{0:F1}", tone / 10.0);
                 }
             }
             return result;
@@ -1219,11 +1219,11 @@ namespace T650UV
 
         private ushort Byte2short(byte high, byte low)
         {
-            ushort ntValue = 0;
-            ntValue = high;
-            ntValue <<= 8;
-            ntValue += low;
-            return ntValue;
+            ushort value = 0;
+            value = high;
+            value <<= 8;
+            value += low;
+            return value;
         }
 
         private string GetChannel(byte high, byte low)

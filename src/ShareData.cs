@@ -23,7 +23,7 @@ namespace T650UV
         public static double RadioFreqHigh = 520;
 
         //是否数字
-        public static bool IsNumberic(string str)
+        public static bool IsNumeric(string str)
         {
             double d;
             return double.TryParse(str, out d);
