@@ -1094,7 +1094,7 @@ namespace T650UV
             {
                 if (nValue > nMax)
                 {
-                    if (on)
+                    if (off)
                     {
                         result = "OFF";
                     }

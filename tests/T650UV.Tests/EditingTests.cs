@@ -151,6 +151,7 @@ namespace T650UV.Tests
             ShowTab("tabConfiguration");
             DataGridView left = Control<DataGridView>("dgvConfigurationLeft");
             DataGridView right = Control<DataGridView>("dgvConfigurationRight");
+            Assert.Equal("OFF", Text(right, 0, 8)); // blank memory: the hold time is past its range, off
             Pick(left, "cmb_ConfigurationLeft", 0, 2, "ENGLISH");
             Pick(right, "cmb_ConfigurationRight", 0, 0, "RPT Mode");
             Type(right, 0, 13, "123456");
