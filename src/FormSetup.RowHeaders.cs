@@ -253,6 +253,7 @@ namespace T650UV
                         break;
                 }
             }
+            sb.Dispose();
         }
 
         private void dgvConfigurationRight_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
@@ -432,6 +433,7 @@ namespace T650UV
                         break;
                 }
             }
+            sb.Dispose();
         }
 
         private void cmb_Main_SelectedIndexChanged(object sender, EventArgs e)

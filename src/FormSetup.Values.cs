@@ -542,6 +542,7 @@ namespace T650UV
                 e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 17, e.RowBounds.Location.Y + 4);
             else
                 e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 12, e.RowBounds.Location.Y + 4);
+            sb.Dispose();
         }
         private void dgvCall_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
@@ -553,6 +554,7 @@ namespace T650UV
                 e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
             else
                 e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 37, e.RowBounds.Location.Y + 4);
+            sb.Dispose();
         }
         private void dgvVFOMode_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
@@ -570,6 +572,7 @@ namespace T650UV
                 str = "工作模式";
                 e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
             }
+            sb.Dispose();
         }
         private void dgvVFOCh_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
@@ -587,6 +590,7 @@ namespace T650UV
                 str = "工作信道";
                 e.Graphics.DrawString(str, dgv.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 40, e.RowBounds.Location.Y + 4);
             }
+            sb.Dispose();
         }
         private void dgvVFOSetting_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
@@ -688,6 +692,7 @@ namespace T650UV
                 }
             }
 
+            sb.Dispose();
         }
     }
 }
