@@ -936,9 +936,10 @@ namespace T650UV
         private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             byte[] tmpBytes = null;
-            int canReadSize = serialPort.BytesToRead;
+            SerialPort port = (SerialPort)sender;  //触发事件的串口, 关闭时字段已置空
+            int canReadSize = port.BytesToRead;
             if (canReadSize <= 0) return;
-            canReadSize = serialPort.Read(readBuffer, mnReadLength, Math.Min(canReadSize, readBuffer.Length - mnReadLength));
+            canReadSize = port.Read(readBuffer, mnReadLength, Math.Min(canReadSize, readBuffer.Length - mnReadLength));
             mnReadLength += canReadSize;
 
             switch (mnProgramStep)
